@@ -1,4 +1,41 @@
 namespace BELBEREL.DAML {
+  public interface DAMLClass : BELBEREL.DAML.DAMLCommon, BELBEREL.RDF.Resource, BELBEREL.RDF.RDFNode, BELBEREL.DAML.DAMLClassExpression {
+  }
+  public interface DAMLClassExpression {
+  }
+  /// <summary>
+  /// A resource of a DAMLModel, with its values read and changed per property.
+  /// </summary>
+  public interface DAMLCommon : BELBEREL.RDF.Resource, BELBEREL.RDF.RDFNode {
+    /// <summary>
+    /// The direct values only; GetAll follows the property further.
+    /// </summary>
+    BELBEREL.RDF.NodeEnumerator GetPropertyValues(BELBEREL.RDF.Property p);
+    System.Int32 GetNumPropertyValues(BELBEREL.RDF.Property p);
+    /// <summary>
+    /// Transitive when closed is true.
+    /// </summary>
+    BELBEREL.DAML.PropertyEnumerator GetAll(BELBEREL.RDF.Property p, System.Boolean closed);
+    void RemoveProperty(BELBEREL.RDF.Property p, BELBEREL.RDF.RDFNode v);
+    /// <summary>
+    /// This node first, then every node linked to it by equivalentTo either way, transitively.
+    /// </summary>
+    System.Collections.IEnumerator GetEquivalentValues();
+  }
+  public interface DAMLList : BELBEREL.DAML.DAMLCommon, BELBEREL.RDF.Resource, BELBEREL.RDF.RDFNode {
+  }
+  public interface DAMLModel : BELBEREL.RDF.Model, System.Collections.IEnumerable {
+    /// <summary>
+    /// Whether a PropertyEnumerator over this model follows equivalent nodes and properties.
+    /// </summary>
+    System.Boolean UseEquivalence { get; set; }
+  }
+  public interface DAMLProperty : BELBEREL.DAML.DAMLCommon, BELBEREL.RDF.Resource, BELBEREL.RDF.RDFNode, BELBEREL.RDF.Property {
+    /// <summary>
+    /// The properties declared subPropertyOf this one, transitively, each as a Property.
+    /// </summary>
+    System.Collections.IEnumerator GetSubProperties();
+  }
   /// <summary>
   /// Restriction class. Each Prop_* accessor wraps the vocabulary property of the same name, such
   /// as onProperty or cardinality.

@@ -169,10 +169,6 @@ namespace BELBEREL.RDF {
     /// ListStatements for typed Statement access.
     /// </summary>
     System.Collections.IEnumerator GetEnumerator();
-    [System.Runtime.CompilerServices.SpecialName]
-    BELBEREL.RDF.Model _Deleted(System.IO.StreamWriter writer);
-    [System.Runtime.CompilerServices.SpecialName]
-    BELBEREL.RDF.Model _Deleted(System.IO.StreamWriter writer, BELBEREL.RDF.StmtEnumerator statements);
     BELBEREL.RDF.Model Write(System.String path);
     /// <summary>
     /// The enumerator overloads write only the supplied statements rather than the whole model.

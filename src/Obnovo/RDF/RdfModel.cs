@@ -337,7 +337,7 @@ namespace Obnovo.RDF {
 			ns2prefix["http://www.w3.org/1999/02/22-rdf-syntax-ns#"] = "rdf";
 
 			XmlDocument doc = new XmlDocument();
-			XmlDeclaration xd = doc.CreateXmlDeclaration("1.0", "ISO-8859-1", "");
+			XmlDeclaration xd = doc.CreateXmlDeclaration("1.0", "UTF-8", "");
 			doc.AppendChild(xd);
 			XmlElement root = doc.CreateElement("rdf", "RDF", "http://www.w3.org/1999/02/22-rdf-syntax-ns#");
 			doc.AppendChild(root);
@@ -358,7 +358,7 @@ namespace Obnovo.RDF {
 					}
 					string prefix = (string) ns2prefix[predNS];
 					XmlElement element = doc.CreateElement(prefix, name, predNS);
-					if (stmt.ObjectType == RdfObjectType.Literal)
+					if (stmt.ObjectType != RdfObjectType.URI)
 						element.AppendChild(doc.CreateTextNode(stmt.Object));
                     else
                         element.SetAttribute("resource", "http://www.w3.org/1999/02/22-rdf-syntax-ns#", stmt.Object);
@@ -525,9 +525,9 @@ namespace Obnovo.RDF {
 		}
 
 		/// <summary>
-		/// The first rdfs:label of the resource wins. Without one, the tail from '#' or else the
-		/// last '/' is returned with that character, so "ns#Thing" gives "#Thing". A URI with
-		/// neither character throws ArgumentOutOfRangeException.
+		/// The first rdfs:label of the resource wins. Without one, the name after '#' or else the
+		/// last '/' is returned, so "ns#Thing" gives "Thing". A URI with neither character is
+		/// returned whole.
 		/// </summary>
 		public string GetRdfsLabel(string resourceUri) {
 			IList all = GetStatementsWithPredicate("http://www.w3.org/2000/01/rdf-schema#label");
@@ -538,7 +538,7 @@ namespace Obnovo.RDF {
 			int pos = resourceUri.IndexOf('#');
 			if (pos < 0)
 				pos = resourceUri.LastIndexOf('/');
-			return resourceUri.Substring(pos);
+			return resourceUri.Substring(pos + 1);
 		}
 	
 		/// <summary>

@@ -19,6 +19,7 @@ namespace Obnovo.RDF {
 		private bool parseTypeLiteral;
 		private bool isStatement;
 		private int literalElements;
+		private bool readerAhead;
 
 		/// <summary>
 		/// Initializes the RdfXmlReader from a URI.
@@ -96,7 +97,8 @@ namespace Obnovo.RDF {
 				isStatement = true;
 				// Reads further XML nodes only while no statement is queued. Later calls drain the
 				// queue without moving the underlying reader.
-				while (statements.Count < 1 && (b = xmlReader.Read())) {
+				while (statements.Count < 1 && (b = readerAhead ? !xmlReader.EOF : xmlReader.Read())) {
+					readerAhead = false;
 					// With nothing on the stack, the cast of 0 gives OutsideRDF, which is why that
 					// state must stay 0.
 					RdfXmlState state = (RdfXmlState) (top == null ? 0 : top.m_state);
@@ -345,17 +347,17 @@ namespace Obnovo.RDF {
 			}
 
 			// li predicates take the next member number from the owning description. For example,
-			// three li give _1, _2, _3. When the property sits under a resource property, the
-			// owner is one level further up.
+			// three li give _1, _2, _3. When the statement comes from a resource property, or from
+			// a description nested in one, the owner is one level further up.
 			if (predicate.Equals(RdfSyntax.URI + RdfSyntax.Li)) {
-				if (top.m_parent.m_state == RdfXmlState.InResourceProperty) // check for resource
+				if (top.m_state == RdfXmlState.InResourceProperty || top.m_parent.m_state == RdfXmlState.InResourceProperty) // check for resource
 					index = ++top.m_parent.m_parent.m_members;
 				else
 					index = ++top.m_parent.m_members;
 				predicate = RdfSyntax.URI + "_" + index;
 			} else if (predicate.StartsWith(RdfSyntax.URI + "_")) {
 				index = int.Parse(predicate.Substring(predicate.LastIndexOf('_')+1));
-				if (top.m_parent.m_state == RdfXmlState.InResourceProperty) // check for resource
+				if (top.m_state == RdfXmlState.InResourceProperty || top.m_parent.m_state == RdfXmlState.InResourceProperty) // check for resource
 					top.m_parent.m_parent.m_members = index;
 				else
 					top.m_parent.m_members = index;
@@ -577,18 +579,23 @@ namespace Obnovo.RDF {
 			if (parseType == null)
 				parseType = xmlReader.GetAttribute(RdfSyntax.ParseType, RdfSyntax.URI);
 			// The property's content is read as an anonymous description whose child elements
-			// become its properties.
+			// become its properties. The description takes the InParseTypeResourceProperty
+			// state, so that the property's end tag pops both.
 			if(RdfSyntax.ParseTypeResource.Equals(parseType)) {
 				top.m_state = RdfXmlState.InParseTypeResourceProperty;
-				PushElement(RdfXmlState.InDescription);
+				PushElement(RdfXmlState.InParseTypeResourceProperty);
 				top.m_subjectType = RdfSubjectType.Anonymous;
 				top.m_name = GenerateAnonymousURI();
+				EnqueueStatement(top.m_parent.m_parent.m_subjectType, top.m_parent.m_parent.m_name, top.m_parent.m_name, 0,
+								 RdfObjectType.URI, top.m_name, top.m_parent.m_id);
 			} else if (parseType != null) {
 				// ReadInnerXml consumes the whole element including its end tag, so the property
-				// is popped here rather than at an EndElement.
+				// is popped here rather than at an EndElement. It leaves the reader on the next
+				// node, which Read handles before it reads again.
 				string xmlLiteral = xmlReader.ReadInnerXml();
 				EnqueueStatement(top.m_parent.m_subjectType, top.m_parent.m_name, top.m_name, top.m_members, RdfObjectType.XML, xmlLiteral, top.m_id);
 				PopElement();
+				readerAhead = true;
 			} else {
 				if (xmlReader.IsEmptyElement) {
 					RdfSubjectType resourceType;

@@ -1,7 +1,6 @@
 namespace BELBEREL.DAML.Vocabulary
 {
     using BELBEREL.RDF.Common;
-    using BELBEREL.RDF.Common.W3C.RDFCore;
     using BELBEREL.RDF;
 
     /// <summary>
@@ -60,7 +59,7 @@ namespace BELBEREL.DAML.Vocabulary
         /// first/rest chain.
         /// </summary>
         public static readonly DAMLList _Nil =
-            new DAMLListImpl(URI, "Nil", null, s_instance);
+            new DAMLListImpl(URI, "nil", null, s_instance);
 
         /// <summary>
         /// Thing and Nothing are the top and bottom classes. Like the other terms, each is one

@@ -1,7 +1,6 @@
 namespace BELBEREL.DAML.Vocabulary
 {
     using BELBEREL.RDF.Common;
-    using BELBEREL.RDF.Common.W3C.RDFCore;
     using BELBEREL.RDF;
 
     /// <summary>
@@ -59,7 +58,7 @@ namespace BELBEREL.DAML.Vocabulary
         /// Nil is the empty-list terminator, so it is a list term, not a class term.
         /// </summary>
         public static readonly DAMLList _Nil =
-            new DAMLListImpl(URI, "Nil", null, s_instance);
+            new DAMLListImpl(URI, "nil", null, s_instance);
 
         public static readonly DAMLClass _Thing =
             new DAMLClassImpl(URI, "Thing", null, s_instance);

@@ -10,7 +10,7 @@ namespace BELBEREL.RDF.Common
 	public class LiteralImpl : Literal
 	{
 		private String literal;
-		private String language;
+		private String language = "";
 		private bool wellFormed = false;
 		
 		public LiteralImpl(long l) 

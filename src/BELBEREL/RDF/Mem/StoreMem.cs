@@ -242,10 +242,11 @@ namespace BELBEREL.RDF.Mem
 		public override NsEnumerator ListNameSpaces()
 		{
 			ArrayList ss = new ArrayList();
-			// One entry per distinct predicate, so the same namespace may appear several times.
+			// One entry per distinct namespace, however many predicates share it.
 			IEnumerator it = predicates.ListFirstStatements();
 			while (it.MoveNext())
-				ss.Add(((Statement) it.Current).GetPredicate().GetNameSpace());
+				if (!ss.Contains(((Statement) it.Current).GetPredicate().GetNameSpace()))
+					ss.Add(((Statement) it.Current).GetPredicate().GetNameSpace());
             return new NsEnumeratorImpl(ss);
 		}
 

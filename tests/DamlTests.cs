@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using BELBEREL.DAML;
 using BELBEREL.DAML.Vocabulary;
 using BELBEREL.RDF;
+using BELBEREL.RDF.Mem;
 using Xunit;
 
 namespace BELBEREL.Tests {
@@ -92,6 +93,8 @@ namespace BELBEREL.Tests {
 
 			Assert.Equal(new object[] { b, c }, ModelTests.All(a.GetAll(Daml.subClassOf, true)));
 			Assert.Equal(new object[] { b }, ModelTests.All(a.GetAll(Daml.subClassOf, false)));
+			Assert.IsAssignableFrom<Property>(new ModelMem().Convert(Daml.subClassOf));
+			Assert.True(new ModelMem().Union(m).ContainsAll(m));
 
 			m.Add(c, Daml.subClassOf, a);
 			List<object> cycle = ModelTests.All(a.GetAll(Daml.subClassOf, true));
@@ -110,6 +113,19 @@ namespace BELBEREL.Tests {
 			Assert.Equal(new object[] { b }, ModelTests.All(a.GetAll(parentOf, false)));
 			m.UseEquivalence = false;
 			Assert.Empty(ModelTests.All(a.GetAll(parentOf, false)));
+
+			DAMLModelImpl read = new DAMLModelImpl();
+			read.ReadFromString("<rdf:RDF xmlns:rdf=\"http://www.w3.org/1999/02/22-rdf-syntax-ns#\"" +
+				" xmlns:ex=\"http://example.org/terms#\" xmlns:daml=\"http://www.daml.org/2001/03/daml+oil#\">" +
+				"<rdf:Description rdf:about=\"http://example.org/terms#q\"><daml:equivalentTo rdf:resource=\"http://example.org/terms#p\"/></rdf:Description>" +
+				"<rdf:Description rdf:about=\"http://example.org/terms#A\"><ex:q rdf:resource=\"http://example.org/terms#B\"/></rdf:Description>" +
+				"<rdf:Description rdf:about=\"http://example.org/terms#B\"><ex:p rdf:resource=\"http://example.org/terms#C\"/></rdf:Description>" +
+				"</rdf:RDF>", "http://example.org/doc");
+			DAMLProperty p = new DAMLPropertyImpl(NS, "p", read, Daml);
+			DAMLClass readA = Class(read, "A");
+			Assert.Equal(new object[] { read.GetResource(NS + "B"), read.GetResource(NS + "C") }, ModelTests.All(readA.GetAll(p, true)));
+			read.UseEquivalence = false;
+			Assert.Empty(ModelTests.All(readA.GetAll(p, true)));
 		}
 
 		[Fact]

@@ -170,6 +170,11 @@ namespace BELBEREL.Tests {
 
 			Model union = m1.Union(m2);
 			Assert.Equal(3, union.Count);
+			Resource inUnion = union.GetResource(PEOPLE + "a");
+			Assert.Same(union, inUnion.GetModel());
+			Assert.Equal(3, All(inUnion.ListProperties()).Count);
+			inUnion.AddProperty(p, "4");
+			Assert.Equal(4, union.Count);
 			Model both = m1.Intersection(m2);
 			Assert.Equal(1, both.Count);
 			Assert.True(both.Contains(a, p, "2"));

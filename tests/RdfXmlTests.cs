@@ -71,6 +71,12 @@ namespace BELBEREL.Tests {
 			Assert.True(Has(m, alice, NS + "bio", "<b>bold</b>", true));
 			Assert.True(Has(m, alice, NS + "motto", "Onward", true));
 			Assert.Empty(ModelTests.All(m.GetResource(NS + "address").ListProperties()));
+			ModelMem empty = new ModelMem();
+			empty.ReadFromString(Head + "<rdf:Description rdf:about=\"http://example.org/people#alice\">" +
+				"<ex:address rdf:parseType=\"Resource\"/><ex:motto>x</ex:motto></rdf:Description></rdf:RDF>", BASE);
+			Assert.Equal(2, empty.Count);
+			Assert.True(empty.GetResource(alice).HasProperty(empty.GetProperty(NS + "address")));
+			Assert.True(Has(empty, alice, NS + "motto", "x", true));
 
 			Assert.True(Has(m, team, RDF + "type", RDF + "Bag", false));
 			Assert.True(Has(m, team, RDF + "_1", alice, false));
@@ -234,6 +240,7 @@ namespace BELBEREL.Tests {
 		public void WritesWhatReadsBack() {
 			ModelMem m = new ModelMem();
 			m.ReadFromString(Constructs, BASE);
+			m.GetResource(PEOPLE + "alice").AddProperty(m.CreateProperty("http://purl.org/dc/elements/1.1/title"), "T");
 			ModelMem alice = new ModelMem();
 			alice.Add(m.GetResource(PEOPLE + "alice").ListProperties());
 
@@ -332,7 +339,8 @@ namespace BELBEREL.Tests {
 		[Fact]
 		public void RdfModelWritesWhatReloads() {
 			RdfModel model = new RdfModel();
-			model.LoadFromString(Head + "<rdf:Description rdf:about=\"http://example.org/places#cafe\">" +
+			model.LoadFromString(Head.Replace("<rdf:RDF", "<rdf:RDF xmlns:dc=\"http://purl.org/dc/elements/1.1/\"") +
+				"<rdf:Description rdf:about=\"http://example.org/places#cafe\"><dc:title>T</dc:title>" +
 				"<ex:name>café</ex:name><ex:menu rdf:parseType=\"Literal\"><b>tea</b></ex:menu>" +
 				"<ex:near rdf:resource=\"http://example.org/places#park\"/></rdf:Description></rdf:RDF>", BASE);
 			string path = Path.GetTempFileName();
@@ -340,7 +348,8 @@ namespace BELBEREL.Tests {
 
 			RdfModel reloaded = new RdfModel();
 			reloaded.Load(new Uri(path).ToString());
-			Assert.Equal(3, reloaded.Count);
+			Assert.Equal(4, reloaded.Count);
+			Assert.Equal("http://purl.org/dc/elements/1.1/title", ((RdfStatement) reloaded.GetStatementsWithObject("T")[0]).Predicate);
 			Assert.Equal(RdfObjectType.Literal, ((RdfStatement) reloaded.GetStatementsWithObject("café")[0]).ObjectType);
 			Assert.Equal(RdfObjectType.Literal, ((RdfStatement) reloaded.GetStatementsWithObject("<b>tea</b>")[0]).ObjectType);
 			Assert.Equal(RdfObjectType.URI, ((RdfStatement) reloaded.GetStatementsWithObject("http://example.org/places#park")[0]).ObjectType);

@@ -49,7 +49,7 @@ namespace BELBEREL.DAML
         /// Walks equivalentTo both ways with equivalence turned off, so that the walk does not ask
         /// for equivalent values again.
         /// </summary>
-        public IEnumerator GetEquivalentValues()
+        public virtual IEnumerator GetEquivalentValues()
         {
             return new PropertyEnumerator(this, m_vocabulary.equivalentTo, m_vocabulary.equivalentTo, true, true, false);
         }

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 
 using BELBEREL.RDF;
+using BELBEREL.RDF.Common;
 using BELBEREL.DAML.Vocabulary;
 
 namespace BELBEREL.DAML
@@ -23,16 +24,36 @@ namespace BELBEREL.DAML
 
         public IEnumerator GetSubProperties()
         {
-            ArrayList subProperties = new ArrayList();
-            IEnumerator it = new PropertyEnumerator(this, null, m_vocabulary.subPropertyOf, true, false);
+            return AsProperties(new PropertyEnumerator(this, null, m_vocabulary.subPropertyOf, true, false));
+        }
+
+        public override IEnumerator GetEquivalentValues()
+        {
+            return AsProperties(base.GetEquivalentValues());
+        }
+
+        protected IEnumerator AsProperties(IEnumerator it)
+        {
+            ArrayList properties = new ArrayList();
             while (it.MoveNext())
             {
-                // A declaration read from a file has a plain resource as its subject, so it is
-                // fetched again as the model's property of that URI.
+                // A declaration read from a file gives plain resources, so each is fetched again
+                // as the model's property of that URI.
                 object p = it.Current;
-                subProperties.Add(p is Property ? p : model.GetProperty(((Resource) p).GetURI()));
+                properties.Add(p is Property ? p : model.GetProperty(((Resource) p).GetURI()));
             }
-            return subProperties.GetEnumerator();
+            return properties.GetEnumerator();
+        }
+
+        /// <summary>
+        /// In another model a DAML property becomes a plain Property with the same URI, as
+        /// PropertyImpl.Port gives.
+        /// </summary>
+        public override Resource Port(Model m)
+        {
+            if (model == m)
+                return this;
+            return new PropertyImpl(nameSpace, localName, m);
         }
     }
 }

@@ -328,9 +328,9 @@ namespace Obnovo.RDF {
         }
             
 		/// <summary>
-		/// Writes one rdf:Description per distinct subject. Each predicate is split at its last '#'
-		/// into namespace and local name. An unseen namespace gets "ns" plus the table size, so the
-		/// first one is ns1, since rdf is already in the table.
+		/// Writes one rdf:Description per distinct subject. Each predicate is split at its last '#',
+		/// or else at its last '/', into namespace and local name. An unseen namespace gets "ns" plus
+		/// the table size, so the first one is ns1, since rdf is already in the table.
 		/// </summary>
 		public void Write(string path) {
 			Hashtable ns2prefix = new Hashtable();
@@ -350,6 +350,8 @@ namespace Obnovo.RDF {
 				foreach (RdfStatement stmt in list) {
 					string predicate = stmt.Predicate;
 					int pos = predicate.LastIndexOf('#');
+					if (pos < 0)
+						pos = predicate.LastIndexOf('/');
 					string name = predicate.Substring(pos + 1);
 					string predNS = predicate.Substring(0, pos + 1);
 					if (ns2prefix[predNS] == null) {

@@ -580,7 +580,8 @@ namespace Obnovo.RDF {
 				parseType = xmlReader.GetAttribute(RdfSyntax.ParseType, RdfSyntax.URI);
 			// The property's content is read as an anonymous description whose child elements
 			// become its properties. The description takes the InParseTypeResourceProperty
-			// state, so that the property's end tag pops both.
+			// state, so that the property's end tag pops both; an empty property has no end tag,
+			// so both are popped here.
 			if(RdfSyntax.ParseTypeResource.Equals(parseType)) {
 				top.m_state = RdfXmlState.InParseTypeResourceProperty;
 				PushElement(RdfXmlState.InParseTypeResourceProperty);
@@ -588,6 +589,8 @@ namespace Obnovo.RDF {
 				top.m_name = GenerateAnonymousURI();
 				EnqueueStatement(top.m_parent.m_parent.m_subjectType, top.m_parent.m_parent.m_name, top.m_parent.m_name, 0,
 								 RdfObjectType.URI, top.m_name, top.m_parent.m_id);
+				if (xmlReader.IsEmptyElement)
+					InParseTypeResourceProperty_EndElement();
 			} else if (parseType != null) {
 				// ReadInnerXml consumes the whole element including its end tag, so the property
 				// is popped here rather than at an EndElement. It leaves the reader on the next

@@ -845,7 +845,8 @@ public abstract class ModelCom : Model
 
     /// <summary>
     /// Writes every subject as an rdf:Description holding one child element per statement, under a
-    /// single rdf:RDF root.
+    /// single rdf:RDF root. Each predicate is split into namespace and local name at its last '#',
+    /// or else at its last '/'.
     /// </summary>
     public virtual Model Write(TextWriter writer)
     {
@@ -879,6 +880,8 @@ public abstract class ModelCom : Model
             {
                 string property = s.GetPredicate().GetURI();
                 int pos = property.LastIndexOf('#');
+                if (pos < 0)
+                    pos = property.LastIndexOf('/');
                 string name = property.Substring(pos + 1);
                 string uri = property.Substring(0, pos + 1);
                 if (namespaces[uri] == null)
@@ -966,6 +969,8 @@ public abstract class ModelCom : Model
                 {
                     string property = s.GetPredicate().GetURI();
                     int pos = property.LastIndexOf('#');
+                    if (pos < 0)
+                        pos = property.LastIndexOf('/');
                     string name = property.Substring(pos + 1);
                     string uri = property.Substring(0, pos + 1);
                     if (namespaces[uri] == null)

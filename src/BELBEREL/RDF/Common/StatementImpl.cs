@@ -83,11 +83,18 @@ namespace BELBEREL.RDF.Common
 			return base.GetHashCode();
 		}
 
+		/// <summary>
+		/// In another model the subject, predicate and object are ported too, so that the copy's
+		/// nodes belong to that model.
+		/// </summary>
 		public override Resource Port(Model m)
 		{
 			if (model == m)
 				return this;
-			return Copy(@object, m);
+			StatementImpl s = Copy((@object is Resource) ? ((ResourceI) @object).Port(m) : @object, m);
+			s.subject = ((ResourceI) subject).Port(m);
+			s.predicate = (Property) ((ResourceI) predicate).Port(m);
+			return s;
 		}
 
 		/// <summary>

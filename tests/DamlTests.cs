@@ -115,8 +115,7 @@ namespace BELBEREL.Tests {
 			Assert.Empty(ModelTests.All(a.GetAll(parentOf, false)));
 
 			DAMLModelImpl read = new DAMLModelImpl();
-			read.ReadFromString("<rdf:RDF xmlns:rdf=\"http://www.w3.org/1999/02/22-rdf-syntax-ns#\"" +
-				" xmlns:ex=\"http://example.org/terms#\" xmlns:daml=\"http://www.daml.org/2001/03/daml+oil#\">" +
+			read.ReadFromString(RdfXmlTests.Head +
 				"<rdf:Description rdf:about=\"http://example.org/terms#q\"><daml:equivalentTo rdf:resource=\"http://example.org/terms#p\"/></rdf:Description>" +
 				"<rdf:Description rdf:about=\"http://example.org/terms#A\"><ex:q rdf:resource=\"http://example.org/terms#B\"/></rdf:Description>" +
 				"<rdf:Description rdf:about=\"http://example.org/terms#B\"><ex:p rdf:resource=\"http://example.org/terms#C\"/></rdf:Description>" +
@@ -135,8 +134,7 @@ namespace BELBEREL.Tests {
 			DAMLProperty parentOf = new DAMLPropertyImpl(NS, "parentOf", m, Daml);
 			DAMLProperty fatherOf = new DAMLPropertyImpl(NS, "fatherOf", m, Daml);
 			m.Add(fatherOf, Daml.subPropertyOf, parentOf).Add(a, fatherOf, b);
-			m.ReadFromString("<rdf:RDF xmlns:rdf=\"http://www.w3.org/1999/02/22-rdf-syntax-ns#\"" +
-				" xmlns:ex=\"http://example.org/terms#\" xmlns:daml=\"http://www.daml.org/2001/03/daml+oil#\">" +
+			m.ReadFromString(RdfXmlTests.Head +
 				"<rdf:Description rdf:about=\"http://example.org/terms#motherOf\"><daml:subPropertyOf rdf:resource=\"http://example.org/terms#parentOf\"/></rdf:Description>" +
 				"<rdf:Description rdf:about=\"http://example.org/terms#mumOf\"><daml:subPropertyOf rdf:resource=\"http://example.org/terms#motherOf\"/></rdf:Description>" +
 				"<rdf:Description rdf:about=\"http://example.org/terms#A\"><ex:mumOf rdf:resource=\"http://example.org/terms#D\"/></rdf:Description>" +

@@ -21,7 +21,7 @@ namespace BELBEREL.Tests {
 		private const string RDF = RdfSyntax.URI;
 		private const string BASE = "http://example.org/doc";
 
-		private const string Head = "<?xml version=\"1.0\"?>\n<rdf:RDF xmlns:rdf=\"http://www.w3.org/1999/02/22-rdf-syntax-ns#\"" +
+		internal const string Head = "<?xml version=\"1.0\"?>\n<rdf:RDF xmlns:rdf=\"http://www.w3.org/1999/02/22-rdf-syntax-ns#\"" +
 			" xmlns:ex=\"http://example.org/terms#\" xmlns:daml=\"http://www.daml.org/2001/03/daml+oil#\">\n";
 
 		private const string Constructs = Head +

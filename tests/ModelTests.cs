@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 
 using BELBEREL.RDF;
@@ -93,6 +94,22 @@ namespace BELBEREL.Tests {
 			m.Add(r, age, "30", "en");
 			Assert.False(m.Contains(r, age, "30"));
 			Assert.True(m.Contains(r, age, "30", "en"));
+
+			CultureInfo culture = CultureInfo.CurrentCulture;
+			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+			try {
+				Property score = m.CreateProperty(NS, "score");
+				m.Add(r, score, 1.5).Add(r, score, 2.5f);
+				Assert.True(m.Contains(r, score, "1.5"));
+				Assert.True(m.Contains(r, score, "2.5"));
+				Assert.Equal("1.5", m.CreateLiteral(1.5).ToString());
+				Assert.Equal("2.5", m.CreateLiteral(2.5f).ToString());
+				Assert.Equal(1.5, m.CreateLiteral("1.5").GetDouble());
+				Assert.Equal(2.5f, m.CreateLiteral("2.5").GetFloat());
+			}
+			finally {
+				CultureInfo.CurrentCulture = culture;
+			}
 		}
 
 		[Fact]

@@ -33,7 +33,7 @@ namespace BELBEREL.Tests {
 			"  <ex:address rdf:parseType=\"Resource\"><ex:city>Paris</ex:city></ex:address>\n" +
 			"  <ex:bio rdf:parseType=\"Literal\"><b>bold</b></ex:bio><ex:motto>Onward</ex:motto>\n" +
 			"</rdf:Description>\n" +
-			"<rdf:Description rdf:ID=\"dave\"><ex:name>Dave</ex:name></rdf:Description>\n" +
+			"<rdf:Description rdf:ID=\"dave\" xmlns:dc=\"http://purl.org/dc/elements/1.1/\" xml:lang=\"en\"><ex:name><![CDATA[Dave & co]]></ex:name></rdf:Description>\n" +
 			"<rdf:Bag rdf:ID=\"team\"><rdf:li rdf:resource=\"http://example.org/people#alice\"/>" +
 			"<rdf:li rdf:resource=\"http://example.org/people#bob\"></rdf:li><rdf:li><rdf:Description rdf:about=\"http://example.org/people#carol\"/></rdf:li></rdf:Bag>\n" +
 			"<rdf:Seq rdf:about=\"http://example.org/lists#steps\"><rdf:li>one</rdf:li><rdf:li rdf:resource=\"http://example.org/lists#two\"/><rdf:li>three</rdf:li></rdf:Seq>\n" +
@@ -64,7 +64,8 @@ namespace BELBEREL.Tests {
 			Assert.True(Has(m, carol, RDF + "type", NS + "Person", false));
 			Assert.True(Has(m, carol, NS + "name", "Carol", true));
 			Assert.True(Has(m, alice, NS + "greeting", "Bonjour", true));
-			Assert.True(Has(m, BASE + "#dave", NS + "name", "Dave", true));
+			Assert.True(Has(m, BASE + "#dave", NS + "name", "Dave & co", true));
+			Assert.Single(ModelTests.All(m.GetResource(BASE + "#dave").ListProperties()));
 
 			Statement address = m.GetResource(alice).GetProperty(m.GetProperty(NS + "address"));
 			Assert.Equal("Paris", address.GetResource().GetProperty(m.GetProperty(NS + "city")).GetString());
@@ -115,7 +116,7 @@ namespace BELBEREL.Tests {
 
 			Assert.Equal(expected.Count, m.Count);
 			Assert.True(m.ContainsAll(expected));
-			Assert.True(Has(m, b + "#dave", NS + "name", "Dave", true));
+			Assert.True(Has(m, b + "#dave", NS + "name", "Dave & co", true));
 		}
 
 		private static string FreePrefix() {
@@ -164,7 +165,7 @@ namespace BELBEREL.Tests {
 			try {
 				ModelMem byUrl = new ModelMem();
 				byUrl.Read(prefix + "doc.rdf");
-				Assert.True(Has(byUrl, prefix + "doc.rdf#dave", NS + "name", "Dave", true));
+				Assert.True(Has(byUrl, prefix + "doc.rdf#dave", NS + "name", "Dave & co", true));
 
 				ModelMem byRequest = new ModelMem();
 				byRequest.Read(WebRequest.Create(prefix + "doc.rdf"));
@@ -309,6 +310,8 @@ namespace BELBEREL.Tests {
 			Assert.Equal(3, model.GetStatementsWithPredicate(NS + "role").Count);
 			Assert.Single(model.GetStatementsWithObject(alice));
 			Assert.Empty(model.GetStatementsWithSubject("http://example.org/none"));
+			model.LoadFromString(Head + "</rdf:RDF>", BASE);
+			Assert.Equal(3, model.GetStatementsWithPredicate(NS + "role").Count);
 
 			RdfStatement name = new RdfStatement(RdfSubjectType.URI, alice, NS + "name", 0, RdfObjectType.Literal, "Alice", null);
 			Assert.True(model.ContainsSame(name));
@@ -323,6 +326,19 @@ namespace BELBEREL.Tests {
 			model.RemoveObject(alice);
 			Assert.Empty(model.GetStatementsWithSubject(alice));
 			Assert.Equal(count - 9, model.Count);
+			model.Add(new RdfStatement(RdfSubjectType.URI, alice, NS + "name", 0, RdfObjectType.Literal, "Al", null));
+			model.Add(new RdfStatement(RdfSubjectType.URI, alice, NS + "name", 0, RdfObjectType.Literal, "Al", null));
+			model.RemoveStatement(new RdfStatement(RdfSubjectType.URI, alice, NS + "name", 0, RdfObjectType.Literal, "Al", null));
+			Assert.Equal(count - 8, model.Count);
+			Assert.Single(model.GetStatementsWithSubject(alice));
+
+			RdfModel english = new RdfModel(), fromStream = new RdfModel();
+			english.Load(new StringReader(Constructs), BASE, "en");
+			fromStream.Load(new MemoryStream(Encoding.UTF8.GetBytes(Constructs)), BASE, "en");
+			foreach (RdfModel read in new[] { english, fromStream }) {
+				Assert.Equal("en", ((RdfStatement) read.GetStatementsWithObject("Alice")[0]).XmlLang);
+				Assert.Equal("fr", ((RdfStatement) read.GetStatementsWithObject("Bonjour")[0]).XmlLang);
+			}
 		}
 
 		[Fact]
@@ -373,6 +389,12 @@ namespace BELBEREL.Tests {
 			Assert.Equal("Alice", statements[1].Object);
 			Assert.Equal(RdfObjectType.Literal, statements[1].ObjectType);
 			Assert.Equal(BASE, statements[1].Source);
+
+			RdfReader noBase = new RdfXmlReader(XmlReader.Create(new StringReader(Head +
+				"<rdf:Description><ex:name>Anon</ex:name></rdf:Description></rdf:RDF>")));
+			Assert.True(noBase.Read());
+			Assert.Equal("#1", noBase.Subject);
+			Assert.Equal("Anon", noBase.Object);
 		}
 
 		[Fact]

@@ -64,12 +64,13 @@ namespace BELBEREL.DAML
         {
             try
             {
-                // Unlike the string overload, this only logs failures and does not rethrow.
+                // Like the string overload, this logs failures and rethrows.
                 m_val.AddProperty(GetProperty(), value);
             }
             catch (Exception e)
             {
                 Console.Error.WriteLine("RDF exception " + e);
+                throw new Exception("RDF exception " + e);
             }
         }
 

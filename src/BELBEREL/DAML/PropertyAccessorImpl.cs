@@ -83,9 +83,10 @@ namespace BELBEREL.DAML
 			}
 			catch (Exception e)
 			{
-				// Failures when adding are only logged, so the caller cannot tell whether the
-				// value was stored.
+				// Failures when adding are logged and rethrown, so the caller knows the value
+				// was not stored.
 				Console.Error.WriteLine("RDF exception: " + e);
+				throw new Exception("RDF exception: " + e);
 			}
 		}
 

@@ -97,9 +97,13 @@ namespace Obnovo.RDF {
             }
         }
 
+        /// <summary>
+        /// lang is the language of every literal that no xml:lang in the document overrides.
+        /// </summary>
         public void Load(TextReader reader, string baseUri, string lang)
         {
-            XmlValidatingReader valReader = new XmlValidatingReader(new XmlTextReader(baseUri, reader));
+            XmlValidatingReader valReader = new XmlValidatingReader(new XmlTextReader(reader.ReadToEnd(), XmlNodeType.Document,
+                new XmlParserContext(null, null, null, null, null, null, baseUri, lang, XmlSpace.None)));
             valReader.ValidationType = ValidationType.None;
             valReader.XmlResolver = null;
             RdfReader rdfReader = new RdfXmlReader(valReader, baseUri);
@@ -108,7 +112,8 @@ namespace Obnovo.RDF {
 
         public void Load(Stream stream, string baseUri, string lang)
         {
-            XmlValidatingReader valReader = new XmlValidatingReader(new XmlTextReader(baseUri, stream));
+            XmlValidatingReader valReader = new XmlValidatingReader(new XmlTextReader(stream, XmlNodeType.Document,
+                new XmlParserContext(null, null, null, null, null, null, baseUri, lang, XmlSpace.None)));
             valReader.ValidationType = ValidationType.None;
             valReader.XmlResolver = null;
             RdfReader rdfReader = new RdfXmlReader(valReader, baseUri);
@@ -128,8 +133,8 @@ namespace Obnovo.RDF {
 		/// The path is only read from; relative references resolve against baseUri.
 		/// </summary>
 		public void Load(string file, string baseUri) {
-			TextReader reader = new StreamReader(file);
-			Load(reader, baseUri);
+			using (TextReader reader = new StreamReader(file))
+				Load(reader, baseUri);
 		}
 
 		public void LoadFromString(string xml, string baseUri) {
@@ -419,6 +424,7 @@ namespace Obnovo.RDF {
             foreach(RdfStatement stmt in distributedMirrorStatements) {
                 Add(stmt);
             }
+            distributedStatements.Clear();
 		}
 
 		/// <summary>
@@ -446,21 +452,23 @@ namespace Obnovo.RDF {
 
 		/// <summary>
 		/// Matches on predicate, object, object type and subject type; Id and Source are not
-		/// compared.
+		/// compared. Of a statement added more than once, one copy, the last added, is removed.
 		/// </summary>
 		public void RemoveStatement(RdfStatement statement) {
 			if (!ContainsSame(statement))
 				return;
 		
 			IList subjectStatements = GetStatementsWithSubject(statement.Subject);
+			RdfStatement match = null;
 			foreach (RdfStatement subjStatment in subjectStatements) {
 				if (statement.Predicate.Equals(subjStatment.Predicate) &&
 					statement.Object.Equals(subjStatment.Object) &&
 					statement.ObjectType.Equals(subjStatment.ObjectType) &&
                     statement.SubjectType.Equals(subjStatment.SubjectType)) {
-					Statements.Remove(subjStatment);
+					match = subjStatment;
 				}
 			}
+			Statements.Remove(match);
 
 			subjects.RemoveLike(statement.Subject, statement);
 			predicates.RemoveLike(statement.Predicate, statement);
@@ -621,8 +629,8 @@ namespace Obnovo.RDF {
 			}
 
             /// <summary>
-            /// Removes the last SameAs match, or nothing when none matches. Unlike Remove, it
-            /// leaves the key in place even when the list becomes empty.
+            /// Removes the last SameAs match, or nothing when none matches. Like Remove, it drops
+            /// the key once its list is empty.
             /// </summary>
             internal void RemoveLike(string node, RdfStatement statement) {
                 ArrayList list = (ArrayList) nodes[node];
@@ -633,6 +641,8 @@ namespace Obnovo.RDF {
                     if (stat.SameAs(statement))
                         stmt = stat;
                 list.Remove(stmt);
+                if (list.Count < 1)
+                    nodes.Remove(node);
 			}
 
 			/// <summary>

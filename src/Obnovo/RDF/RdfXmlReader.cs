@@ -128,6 +128,7 @@ namespace Obnovo.RDF {
 									break;
 							}
 							break;
+						case XmlNodeType.CDATA :
 						case XmlNodeType.Text :
 							switch (state) {
 								case RdfXmlState.OutsideRDF :
@@ -331,17 +332,18 @@ namespace Obnovo.RDF {
 
 		/// <summary>
 		/// Resolves subject, URI objects and id against the document URI. Without a document URI
-		/// each must already be absolute, or the Uri constructor throws.
+		/// subject and objects are kept relative, as a generated anonymous name such as "#1" is,
+		/// and the id must already be absolute, or the Uri constructor throws.
 		/// </summary>
 		private void EnqueueStatement(RdfSubjectType subjectType, string subject, string predicate, int index, RdfObjectType objectType, string value, string id) {
 			if (documentURI == null)
-				subject = new Uri(subject).ToString();
+				subject = new Uri(subject, UriKind.RelativeOrAbsolute).ToString();
 			else
 				subject = new Uri(new Uri(documentURI), subject).ToString();
 
 			if(objectType == RdfObjectType.URI) {
 				if (documentURI == null)
-					value = new Uri(value).ToString();
+					value = new Uri(value, UriKind.RelativeOrAbsolute).ToString();
 				else
 					value = new Uri(new Uri(documentURI), value).ToString();
 			}
@@ -508,7 +510,8 @@ namespace Obnovo.RDF {
 		/// <summary>
 		/// Emits one statement per attribute that describes the node: rdf:type as a URI, rdf:value
 		/// and _n members as literals, and non-RDF attributes as literal properties. Other RDF
-		/// attributes such as about or resource are skipped by the default branch.
+		/// attributes such as about or resource are skipped by the default branch, and namespace
+		/// declarations and xml: attributes such as xml:lang are skipped too.
 		/// </summary>
 		private void HandlePropertyAttributes() {
 
@@ -540,7 +543,7 @@ namespace Obnovo.RDF {
 							}
 							break;
 					}
-				} else {
+				} else if (sAttrNamespace != "http://www.w3.org/2000/xmlns/" && sAttrNamespace != "http://www.w3.org/XML/1998/namespace") {
 					EnqueueStatement(top.m_subjectType, top.m_name, sAttrNamespace + sAttribute, 0, RdfObjectType.Literal, sValue, null);
 				}
 			}
@@ -828,12 +831,13 @@ namespace Obnovo.RDF {
 		}
 
 		/// <summary>
-		/// Throws if elements are still open, which means the document was not read to its end.
+		/// Closes the underlying reader, then throws if elements are still open, which means the
+		/// document was not read to its end.
 		/// </summary>
 		public override void Close() {
+			xmlReader.Close();
 			if(elements.Count > 0)
 				throw new Exception("elements stack not empty");
-			xmlReader.Close();
 		}
 
 		public override string GetAttribute(int i) {

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 using BELBEREL.RDF;
 
@@ -15,18 +16,18 @@ namespace BELBEREL.RDF.Common
 		
 		public LiteralImpl(long l) 
 		{
-			// Numbers are held only as their ToString text, which follows the current culture for
-			// float and double.
+			// Numbers are held only as their ToString text, in the invariant culture for float
+			// and double, so the text reads the same on every machine.
 			literal = l.ToString();
 		}
 		public LiteralImpl(char l) {
 			literal = l.ToString();
 		}
 		public LiteralImpl(float l) {
-			literal = l.ToString();
+			literal = l.ToString(CultureInfo.InvariantCulture);
 		}
 		public LiteralImpl(double l) {
-			literal = l.ToString();
+			literal = l.ToString(CultureInfo.InvariantCulture);
 		}
 		public LiteralImpl(String s) {
 			// Null text is normalized to an empty literal so Equals and GetHashCode never see
@@ -78,11 +79,11 @@ namespace BELBEREL.RDF.Common
 		}
 		public float GetFloat() 
 		{
-			return Single.Parse(literal);
+			return Single.Parse(literal, CultureInfo.InvariantCulture);
 		}
 		public double GetDouble() 
 		{
-			return Double.Parse(literal);
+			return Double.Parse(literal, CultureInfo.InvariantCulture);
 		}
 		public String GetString() 
 		{

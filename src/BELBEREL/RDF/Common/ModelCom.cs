@@ -2,6 +2,7 @@ namespace BELBEREL.RDF.Common;
 
 using System;
 using System.Collections;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Xml;
@@ -321,14 +322,14 @@ public abstract class ModelCom : Model
 
     public virtual Literal CreateLiteral(float v)
     {
-        // float and double go through ToString(), which follows the current culture and can round,
-        // so the literal text can differ between machines.
-        return CreateLiteral(v.ToString());
+        // float and double are written in the invariant culture, so the literal text is the same
+        // on every machine.
+        return CreateLiteral(v.ToString(CultureInfo.InvariantCulture));
     }
 
     public virtual Literal CreateLiteral(double v)
     {
-        return CreateLiteral(v.ToString());
+        return CreateLiteral(v.ToString(CultureInfo.InvariantCulture));
     }
 
     public virtual Literal CreateLiteral(String v)
@@ -515,6 +516,7 @@ public abstract class ModelCom : Model
                 s.GetReificationId(),
                 null, null));
             if (it.MoveNext()) return true;
+            it.Close();
 
             //  Any statement that is used as the object of another
             //  statment is reified.

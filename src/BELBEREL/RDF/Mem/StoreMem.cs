@@ -61,6 +61,7 @@ namespace BELBEREL.RDF.Mem
 			return p;
 		}
 
+		[MethodImpl(MethodImplOptions.Synchronized)]
 		public override Source GetSource(String uri)
 		{
 			// The cache makes the same URI always map to one Source instance within this store.

@@ -612,23 +612,23 @@ public abstract class ModelCom : Model
     /// </summary>
     public virtual StmtEnumerator ListStatements(Selector selector)
     {
-        IEnumerator iterErty = null;
+        IEnumerator iter = null;
 
         if (selector is SelectorImpl)
         {
             SelectorImpl s = (SelectorImpl)selector;
-            iterErty = store.List(s.GetSubject(),
+            iter = store.List(s.GetSubject(),
                 s.GetPredicate(),
                 s.GetObject());
         } else
         {
-            iterErty = store.List();
+            iter = store.List();
         }
 
         // A null result from the store gives an empty enumerator, not an error.
-        if (iterErty == null) return new StmtEnumeratorImpl();
+        if (iter == null) return new StmtEnumeratorImpl();
 
-        return ListStatements(selector, iterErty);
+        return ListStatements(selector, iter);
     }
 
     /// <summary>

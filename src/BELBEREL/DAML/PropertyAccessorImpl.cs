@@ -100,7 +100,7 @@ namespace BELBEREL.DAML
 			IEnumerator it = GetAll(false);
 			// Compares with value.Equals, so value must not be null.
 			while (it.MoveNext())
-				if (value.Equals((RDFNode)it.Current))
+				if (value.Equals(it.Current))
 					return true;
 			return false;
 		}

@@ -192,7 +192,7 @@ namespace BELBEREL.DAML {
             // rebuild the cache. Without a model the result is empty, never null.
             IEnumerator objs = null;
 	        if (GetUseEquivalence() && res is DAMLCommon) {
-		        IEnumerator preds = ((IEnumerable) m_predEquivs).GetEnumerator();
+		        IEnumerator preds = m_predEquivs.GetEnumerator();
 		        while (preds.MoveNext()) {
                     IEnumerator nextObjs = new PropertyEnumerator(res,
 						        (Property) preds.Current,
@@ -217,7 +217,7 @@ namespace BELBEREL.DAML {
 	        // Mirror of GetStatementObjects, using the inverse predicates and returning subjects.
 	        IEnumerator objs = null;
 	        if (GetUseEquivalence() && res is DAMLCommon) {
-		        IEnumerator preds = ((IEnumerable) m_inverseEquivs).GetEnumerator();
+		        IEnumerator preds = m_inverseEquivs.GetEnumerator();
 		        while (preds.MoveNext()) {
 			        IEnumerator nextObjs = new PropertyEnumerator(res, null,
 						        (Property) preds.Current,

@@ -209,7 +209,7 @@ namespace Obnovo.RDF {
 			    //Create the XSLT template.
                 XSLTemplate xslTemplate = new XSLTemplateClass();
 			    // Assign the xslt document to the template.
-                xslTemplate.stylesheet = (IXMLDOMNode) xslDoc.documentElement;
+                xslTemplate.stylesheet = xslDoc.documentElement;
 			    // Create the xslt processor
                 IXSLProcessor xslProc = xslTemplate.createProcessor();
 			    // Assign the XML Input File to the XSLT Processor.
@@ -275,7 +275,7 @@ namespace Obnovo.RDF {
 			    //Create the XSLT template.
                 XSLTemplate xslTemplate = new XSLTemplateClass();
 			    // Assign the xslt document to the template.
-                xslTemplate.stylesheet = (IXMLDOMNode) xslDoc.documentElement;
+                xslTemplate.stylesheet = xslDoc.documentElement;
 			    // Create the xslt processor
                 IXSLProcessor xslProc = xslTemplate.createProcessor();
                 //Create a DOM Document to hold the input xml for the processor.

@@ -819,7 +819,7 @@ public abstract class ModelCom : Model
     {
         if (r.GetModel() == this) return r;
 
-        return (Resource)((ResourceI)r).Port(this);
+        return ((ResourceI)r).Port(this);
     }
 
     public virtual Property Convert(Property p)
@@ -900,7 +900,7 @@ public abstract class ModelCom : Model
                 {
                     // Literals become element text; any other object is written as rdf:resource
                     // using its ToString().
-                    e.AppendChild((XmlNode)doc.CreateTextNode(s.GetObject().ToString()));
+                    e.AppendChild(doc.CreateTextNode(s.GetObject().ToString()));
                 } else e.SetAttribute("resource", "http://www.w3.org/1999/02/22-rdf-syntax-ns#",
                         s.GetObject().ToString());
 
@@ -986,7 +986,7 @@ public abstract class ModelCom : Model
                     XmlElement e = doc.CreateElement(prefix, name, uri);
                     if (s.GetObject() is Literal)
                     {
-                        e.AppendChild((XmlNode)doc.CreateTextNode(s.GetObject().ToString()));
+                        e.AppendChild(doc.CreateTextNode(s.GetObject().ToString()));
                     } else e.SetAttribute("resource", "http://www.w3.org/1999/02/22-rdf-syntax-ns#",
                             s.GetObject().ToString());
 

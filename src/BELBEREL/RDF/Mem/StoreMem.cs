@@ -129,7 +129,7 @@ namespace BELBEREL.RDF.Mem
 			while (stmts.MoveNext()) 
 			{
 				// A statement counts as a match when its predicate is equal to p.
-				if (((Resource) ((Statement) stmts.Current).GetPredicate()).Equals(p))
+				if (((Statement) stmts.Current).GetPredicate().Equals(p))
 					return true;
 			}
 			return false;
@@ -169,7 +169,7 @@ namespace BELBEREL.RDF.Mem
 		{
 			// A reified statement is looked up by its reification id rather than by itself.
 			if (s is Statement && ((Statement) s).GetReificationId() != null)
-				return subjects.GetEnumerator((RDFNode) ((Statement) s).GetReificationId());
+				return subjects.GetEnumerator(((Statement) s).GetReificationId());
 			return subjects.GetEnumerator(s);
 		}
 
@@ -183,7 +183,7 @@ namespace BELBEREL.RDF.Mem
 		public override IEnumerator ListByObject(RDFNode o) 
 		{
 			if (o is Statement && ((Statement) o).GetReificationId() != null)
-				return objects.GetEnumerator((RDFNode) ((Statement) o).GetReificationId());
+				return objects.GetEnumerator(((Statement) o).GetReificationId());
 			return objects.GetEnumerator(o);
 		}
 
@@ -210,7 +210,7 @@ namespace BELBEREL.RDF.Mem
 		public override IEnumerator ListSources() 
 		{
 			// Returns the live key collection, which changes as sources are added and removed.
-			return ((IEnumerable)sources.KeySet()).GetEnumerator();
+			return sources.KeySet().GetEnumerator();
 		}
         
 		[MethodImpl(MethodImplOptions.Synchronized)]

@@ -99,9 +99,8 @@ namespace Obnovo.RDF {
 				// queue without moving the underlying reader.
 				while (statements.Count < 1 && (b = readerAhead ? !xmlReader.EOF : xmlReader.Read())) {
 					readerAhead = false;
-					// With nothing on the stack, the cast of 0 gives OutsideRDF, which is why that
-					// state must stay 0.
-					RdfXmlState state = (RdfXmlState) (top == null ? 0 : top.m_state);
+					// With nothing on the stack the reader is outside rdf:RDF.
+					RdfXmlState state = top == null ? RdfXmlState.OutsideRDF : top.m_state;
 					switch(xmlReader.NodeType) {
 						case XmlNodeType.Element :
 							switch (state) {
@@ -938,9 +937,6 @@ namespace Obnovo.RDF {
 			}
 		}
 
-		/// <summary>
-		/// The numeric values matter: Read casts 0 to OutsideRDF when the stack is empty.
-		/// </summary>
 		private enum RdfXmlState {
 			OutsideRDF = 0,
 			InRDF = 1,

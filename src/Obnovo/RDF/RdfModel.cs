@@ -499,11 +499,7 @@ namespace Obnovo.RDF {
 		/// subject and predicate lists hold the same instance and so see the new object.
 		/// </summary>
 		public void SetStatementObject(RdfStatement statement, string obj) {
-			bool present = false;
 			if (ContainsSame(statement)) {
-				present = true;
-			}
-			if (present) {
 				RdfStatement oldStatement = null;
 				foreach (RdfStatement stmt in Statements) {
 					if (stmt.SameAs(statement)) {

@@ -725,7 +725,6 @@ namespace Obnovo.RDF {
 		}
 
 		private void InParseTypeLiteralProperty_EndElement() {
-			string name = xmlReader.LocalName;
 			PopElement();
 			PopElement();
 		}

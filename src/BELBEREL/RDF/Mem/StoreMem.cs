@@ -124,8 +124,7 @@ namespace BELBEREL.RDF.Mem
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public override bool Contains(Resource s, Property p) 
 		{
-			IEnumerator stmts = null;
-			stmts = ListBySubject(s);
+			IEnumerator stmts = ListBySubject(s);
 			while (stmts.MoveNext()) 
 			{
 				// A statement counts as a match when its predicate is equal to p.

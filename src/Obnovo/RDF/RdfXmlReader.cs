@@ -442,7 +442,7 @@ namespace Obnovo.RDF {
 				string sAttrNamespace = xmlReader.NamespaceURI;
 				string sAttribute = xmlReader.LocalName;
 				string sValue = xmlReader.Value;
-				if(!((!isNamespaceNode && !RdfSyntax.URI.Equals(sAttrNamespace)))) {
+				if(!(!isNamespaceNode && !RdfSyntax.URI.Equals(sAttrNamespace))) {
 					switch(sAttribute) {
 						case RdfSyntax.ID :
 							nAttributes++;

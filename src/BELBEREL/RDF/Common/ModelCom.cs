@@ -891,7 +891,7 @@ public abstract class ModelCom : Model
                     // Prefixes are numbered by table size; rdf takes the first slot, so the first
                     // new namespace becomes ns1, the next ns2, and so on.
                     namespaces[uri] = "ns" + namespaces.Count;
-                    root.SetAttribute("xmlns:" + (string)namespaces[uri], uri);
+                    root.SetAttribute("xmlns:" + namespaces[uri], uri);
                 }
                 string prefix = (string)namespaces[uri];
 
@@ -979,7 +979,7 @@ public abstract class ModelCom : Model
                     {
                         namespaces[uri] = "ns" + namespaces.Count;
                         root.SetAttribute("xmlns:" +
-                            (string)namespaces[uri], uri);
+                            namespaces[uri], uri);
                     }
                     string prefix = (string)namespaces[uri];
 

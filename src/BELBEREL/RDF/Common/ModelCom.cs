@@ -87,7 +87,7 @@ public abstract class ModelCom : Model
     /// </summary>
     public virtual Model Abort()
     {
-        { throw new SystemException("Unsupported Operation"); }
+        throw new SystemException("Unsupported Operation");
     }
 
     public virtual Model Add(Model m)
@@ -199,12 +199,12 @@ public abstract class ModelCom : Model
 
     public virtual Model Begin()
     {
-        { throw new SystemException("Unsupported Operation"); }
+        throw new SystemException("Unsupported Operation");
     }
 
     public virtual Model Commit()
     {
-        { throw new SystemException("Unsupported Operation"); }
+        throw new SystemException("Unsupported Operation");
     }
 
     public virtual bool Contains(Resource s, Property p)

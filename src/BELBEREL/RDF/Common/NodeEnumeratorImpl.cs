@@ -107,7 +107,7 @@ namespace BELBEREL.RDF.Common
 		public bool MoveNext()
 		{
 			// Each call advances even past the end, so repeated calls keep returning false.
-			return ++index < items.Count ? true : false;
+			return ++index < items.Count;
 		}
 
 		// Impl: Enumeration

@@ -107,7 +107,7 @@ namespace BELBEREL.RDF.Common
 		{
 			// The index keeps rising on each call past the end, so Current stays invalid until
 			// Reset.
-			return ++index < items.Count ? true : false;
+			return ++index < items.Count;
 		}
 
 		// Impl: Enumeration

@@ -105,7 +105,7 @@ namespace BELBEREL.RDF.Common
 		public bool MoveNext()
 		{
 			// Past the end the index keeps growing; only Reset makes the enumerator usable again.
-			return ++index < items.Count ? true : false;
+			return ++index < items.Count;
 		}
 
 		// Impl: Enumerator

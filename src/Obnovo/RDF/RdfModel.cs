@@ -322,11 +322,7 @@ namespace Obnovo.RDF {
                 else
                     o = m.CreateLiteral(st.Object);
             
-                Statement statement;
-                if (st.Id == null)
-                    statement = m.CreateStatement(s, p, o, st.Id, st.Source);
-                else
-	                statement = m.CreateStatement(s, p, o, st.Id, st.Source);                
+                Statement statement = m.CreateStatement(s, p, o, st.Id, st.Source);
 	            m.Add(statement);
             }
             return m;
